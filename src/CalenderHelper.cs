@@ -1,0 +1,9 @@
+namespace VelbeLio
+{
+    public class CalenderHelper
+    {
+        public CalenderHelper()
+        {
+        }
+    }
+}

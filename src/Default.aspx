@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="VelbeLio.Default" %>
+<%@ Register Src="~/CalendarControl.ascx" TagPrefix="uc" TagName="CalendarControl" %>
+
+<!DOCTYPE html>
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>Kalender</title>
+    <style type="text/css">
+        .SelectedDayStyle { background-color: #f0ad4e; font-weight: bold; }
+    </style>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <uc:CalendarControl ID="myCalender" runat="server" />
+        <asp:Button ID="Button1" runat="server" Text="Vis hele listen" OnClick="Button1_Click" />
+        <asp:Label ID="lbl_Test1" runat="server" />
+        <asp:Panel ID="ResultPanel" runat="server" />
+    </form>
+</body>
+</html>

@@ -23,7 +23,10 @@ namespace VelbeLio
                 afd = "";
                 selectedIndex = 0;
             }
-            DropDownList1.SelectedIndex=selectedIndex;
+            if (!IsPostBack)
+            {
+                DropDownList1.SelectedIndex=selectedIndex;
+            }
         }
 
         protected void DropDownList1_SelectedIndexChanged(Object sender, EventArgs e)
@@ -34,6 +37,7 @@ namespace VelbeLio
         Session["afd"] = afd;
         Session["afdIndex"] = index;
         Session["view"] = "";
+        Response.Redirect(Request.Path + "?afd=" + HttpUtility.UrlEncode(afd));
         }
 
     }

@@ -57,7 +57,7 @@ namespace VelbeLio
         }
         public bool containsAfdeling(string requestAfdeling)
         {
-            bool doesContainAfdeling = false;
+            bool doesContainAfdeling = afdelingInfo.Contains(";#" + requestAfdeling + ";#");
 
             return doesContainAfdeling;
         }

@@ -5,6 +5,7 @@
 <!DOCTYPE html>
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head runat="server">
+    <meta charset="utf-8" />
     <title>Kalender</title>
     <style type="text/css">
         .SelectedDayStyle { background-color: #f0ad4e; font-weight: bold; }

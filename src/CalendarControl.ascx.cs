@@ -37,7 +37,7 @@ namespace VelbeLio
                 try
                 {
                     afd = Request.QueryString["afd"];
-                    lbl_debug.Text = afd;
+                    lbl_debug.Text = HttpUtility.HtmlEncode(afd);
                 }catch(Exception ex)
                 {
                     afd = "";
@@ -143,7 +143,7 @@ namespace VelbeLio
                             output.Append("<span class='eventMonth'>" + eventObject.getMonthAsString() + "</span>");
                             output.Append("<span class='eventTitle'>" + HttpUtility.HtmlEncode(eventObject.getTitle()) + " <small>(kl. " + eventObject.getHour() + ":" + eventObject.getMinute() + ")</small></span> ");
                             output.Append("<div class='eventPlace'>" + HttpUtility.HtmlEncode(eventObject.getLocation()) + "</div><br/>");
-                            output.Append("<div class='eventDescription'>" + eventObject.getDescription() + "</div><br/>");
+                            output.Append("<div class='eventDescription'>" + HttpUtility.HtmlEncode(eventObject.getDescription()) + "</div><br/>");
                             output.Append("</div>");
 
                             countEvents += 1;
@@ -155,11 +155,9 @@ namespace VelbeLio
                                 output.Append("<span class='eventMonth'>" + eventObject.getMonthAsString() + "</span>");
                                 output.Append("<span class='eventTitle'>" + HttpUtility.HtmlEncode(eventObject.getTitle()) + " <small>(kl. " + eventObject.getHour() + ":" + eventObject.getMinute() + ")</small></span> ");
                                 output.Append("<div class='eventPlace'>" + HttpUtility.HtmlEncode(eventObject.getLocation()) + "</div><br/>");
-                                output.Append("<div class='eventDescription'>" + eventObject.getDescription() + "</div><br/>");
+                                output.Append("<div class='eventDescription'>" + HttpUtility.HtmlEncode(eventObject.getDescription()) + "</div><br/>");
                                 output.Append("</div>");
 
-                                countEvents += 1;
-                            }else{
                                 countEvents += 1;
                             }
                         }
@@ -278,7 +276,7 @@ namespace VelbeLio
                             output.Append("<span class='eventMonth'>" + eventObject.getMonthAsString() + "</span>");
                             output.Append("<span class='eventTitle'>" + HttpUtility.HtmlEncode(eventObject.getTitle()) + " <small>(kl. " + eventObject.getHour() + ":" + eventObject.getMinute() + ")</small></span> ");
                             output.Append("<div class='eventPlace'>" + HttpUtility.HtmlEncode(eventObject.getLocation()) + "</div><br/>");
-                            output.Append("<div class='eventDescription'>" + eventObject.getDescription() + "</div><br/>");
+                            output.Append("<div class='eventDescription'>" + HttpUtility.HtmlEncode(eventObject.getDescription()) + "</div><br/>");
                             output.Append("</div>");
                         }else{
                             if (afdeling == "")
@@ -288,7 +286,7 @@ namespace VelbeLio
                                 output.Append("<span class='eventMonth'>" + eventObject.getMonthAsString() + "</span>");
                                 output.Append("<span class='eventTitle'>" + HttpUtility.HtmlEncode(eventObject.getTitle()) + " <small>(kl. " + eventObject.getHour() + ":" + eventObject.getMinute() + ")</small></span> ");
                                 output.Append("<div class='eventPlace'>" + HttpUtility.HtmlEncode(eventObject.getLocation()) + "</div><br/>");
-                                output.Append("<div class='eventDescription'>" + eventObject.getDescription() + "</div><br/>");
+                                output.Append("<div class='eventDescription'>" + HttpUtility.HtmlEncode(eventObject.getDescription()) + "</div><br/>");
                                 output.Append("</div>");
                             }
                         }
@@ -341,6 +339,7 @@ namespace VelbeLio
                     query.InnerXml = "<Where><DateRangesOverlap><FieldRef Name=\"EventDate\" /><FieldRef Name=\"EndDate\" /><FieldRef Name=\"RecurrenceID\" /><Value Type='DateTime'><Year/></Value></DateRangesOverlap></Where>";
 
                     XmlNode getListItemsResult = sp.GetListItems(listName, viewName, query, viewFields, rowCount, queryOptions, null);
+                    sp.Close();
                     StringBuilder output = new StringBuilder();
 
                         foreach (System.Xml.XmlNode _outerChildNode in getListItemsResult)

@@ -42,6 +42,7 @@ namespace VelbeLio
                 query.InnerXml = "<Where><DateRangesOverlap><FieldRef Name=\"EventDate\" /><FieldRef Name=\"EndDate\" /><FieldRef Name=\"RecurrenceID\" /><Value Type='DateTime'><Year/></Value></DateRangesOverlap></Where>";
 
                 XmlNode getListItemsResult = sp.GetListItems(listName, viewName, query, viewFields, rowCount, queryOptions, null);
+                sp.Close();
                 StringBuilder output = new StringBuilder();
 
                 foreach (System.Xml.XmlNode result in getListItemsResult)
@@ -60,16 +61,16 @@ namespace VelbeLio
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_Description"] != null)
                                 {
-                                    output.Append("Description: " + result.ChildNodes[i].Attributes["ows_Description"].Value + "<br/>");
+                                    output.Append("Description: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_Description"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_EventDate"] != null)
                                 {
                                     d = result.ChildNodes[i].Attributes["ows_EventDate"].Value;
-                                    output.Append("Start: " + result.ChildNodes[i].Attributes["ows_EventDate"].Value + "<br/>");
+                                    output.Append("Start: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_EventDate"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_EndDate"] != null)
                                 {
-                                    output.Append("End: " + result.ChildNodes[i].Attributes["ows_EndDate"].Value + "<br/>");
+                                    output.Append("End: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_EndDate"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_Location"] != null)
                                 {
@@ -77,19 +78,19 @@ namespace VelbeLio
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_Offentligt"] != null)
                                 {
-                                    output.Append("Offentligt: " + result.ChildNodes[i].Attributes["ows_Offentligt"].Value + "<br/>");
+                                    output.Append("Offentligt: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_Offentligt"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_Afdeling"] != null)
                                 {
-                                    output.Append("Afdeling: " + result.ChildNodes[i].Attributes["ows_Afdeling"].Value + "<br/>");
+                                    output.Append("Afdeling: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_Afdeling"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_fRecurrence"] != null)
                                 {
-                                    output.Append("Recurrence: " + result.ChildNodes[i].Attributes["ows_fRecurrence"].Value + "<br/>");
+                                    output.Append("Recurrence: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_fRecurrence"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_RecurrenceData"] != null)
                                 {
-                                    output.Append("Repeating: " + result.ChildNodes[i].Attributes["ows_RecurrenceData"].Value + "<br/>");
+                                    output.Append("Repeating: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_RecurrenceData"].Value) + "<br/>");
                                 }
 
                                 output.Append("<br/><hr/><br/>");
@@ -99,14 +100,17 @@ namespace VelbeLio
                 }
 
                 lbl_Test1.Text = d;
-                string year = d.Substring(0, 4);
-                string month = d.Substring(5, 2);
-                string day = d.Substring(8, 2);
-                string time = d.Substring(11, 2);
-                string minutes = d.Substring(14, 2);
-                string seconds = d.Substring(17, 2);
+                if (!String.IsNullOrEmpty(d))
+                {
+                    string year = d.Substring(0, 4);
+                    string month = d.Substring(5, 2);
+                    string day = d.Substring(8, 2);
+                    string time = d.Substring(11, 2);
+                    string minutes = d.Substring(14, 2);
+                    string seconds = d.Substring(17, 2);
 
-                lbl_Test1.Text = year + "." + month + "." + day + " " + time + "," + minutes + "," + seconds;
+                    lbl_Test1.Text = year + "." + month + "." + day + " " + time + "," + minutes + "," + seconds;
+                }
 
                 ResultPanel.Controls.Add(new LiteralControl(output.ToString()));
             }

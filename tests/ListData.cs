@@ -35,11 +35,11 @@ namespace VelbeLio.Tests
             Private = others[1];
             NextMonth = new DateTime(Today.Year, Today.Month, 1).AddMonths(1).AddDays(14);
 
-            Row("Skolefest", "Fest for alle elever.", Today.AddHours(18.5), "Aulaen", "1", ";#Skole;#");
+            Row("Skolefest", "Fest for elever &amp; laerere.", Today.AddHours(18.5), "Aulaen", "1", ";#Skole;#");
             Row("Fritidslob", "Lob rundt om soen.", Today.AddHours(10), "Soparken", "1", ";#Fritid;#");
             Row("Lukket mode", "Kun for ledelsen.", Today.AddHours(12), "Kontoret", "0", ";#Skole;#");
             Row("Fritidsmarked", "Marked i hallen.", Market.AddHours(9), "Hallen", "1", ";#Fritid;#");
-            Row("Hemmeligt mode", "Ikke offentligt.", Private.AddHours(9), "Kontoret", "0", ";#Skole;#");
+            Row("Hemmeligt mode", "Ikke offentligt &amp; lukket.", Private.AddHours(9), "Kontoret", "0", ";#Skole;#");
             Row("Gammel begivenhed", "Den er forbi.", Today.AddDays(-40).AddHours(9), "Aulaen", "1", ";#Skole;#");
             Row("Naeste maaned", "Midt i naeste maaned.", NextMonth.AddHours(11), "Aulaen", "1", ";#Administration;#");
             for (int i = 1; i <= 10; i++)
@@ -53,9 +53,9 @@ namespace VelbeLio.Tests
             Browser.WaitForProgram();
         }
 
-        public void Write()
+        public void Write(string text = null)
         {
-            System.IO.File.WriteAllText(File, content);
+            System.IO.File.WriteAllText(File, text ?? content);
         }
 
         public static string Stamp(DateTime time)
@@ -63,6 +63,7 @@ namespace VelbeLio.Tests
             return time.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
+        // The values are written as they stand in the XML file: "&amp;" is an "&" of the list.
         private void Row(string title, string description, DateTime start, string location, string offentligt, string afdeling)
         {
             rows.Append("  <z:row ows_Title=\"" + title + "\" ows_Description=\"" + description + "\" ows_EventDate=\"" + Stamp(start)

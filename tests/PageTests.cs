@@ -27,7 +27,7 @@ namespace VelbeLio.Tests
             Assert.Contains("<h2>Kommende begivenheder</h2>", page);
             Assert.Contains("<span class='eventDay'>" + data.Today.ToString("dd", CultureInfo.InvariantCulture) + "</span><span class='eventMonth'>"
                 + ListData.MonthAbbreviations[data.Today.Month - 1] + "</span><span class='eventTitle'>Skolefest <small>(kl. 18:30)</small></span> "
-                + "<div class='eventPlace'>Aulaen</div><br/><div class='eventDescription'>Fest for alle elever.</div>", page);
+                + "<div class='eventPlace'>Aulaen</div><br/><div class='eventDescription'>Fest for elever &amp; laerere.</div>", page);
         }
 
         [Fact]
@@ -68,9 +68,24 @@ namespace VelbeLio.Tests
             string page = await browser.PostBack("", "", ("Button1", "Vis hele listen"));
 
             Assert.Contains("Total: 17<br/><br/>", page);
-            Assert.Contains("Title: Hemmeligt mode<br/>Description: Ikke offentligt.<br/>Start: " + ListData.Stamp(data.Private.AddHours(9))
+            Assert.Contains("Title: Hemmeligt mode<br/>Description: Ikke offentligt &amp; lukket.<br/>Start: " + ListData.Stamp(data.Private.AddHours(9))
                 + "<br/>End: " + ListData.Stamp(data.Private.AddHours(10)) + "<br/>Location: Kontoret<br/>Offentligt: 0<br/>Afdeling: ;#Skole;#<br/>", page);
             Assert.Equal(data.LastStart.ToString("yyyy.MM.dd HH,mm,ss", CultureInfo.InvariantCulture), Browser.Label(page, "lbl_Test1"));
+
+            // An empty list is listed too, with no start to show.
+            data.Write("<rs:data xmlns:rs=\"urn:schemas-microsoft-com:rowset\" xmlns:z=\"#RowsetSchema\"></rs:data>");
+            try
+            {
+                page = await browser.PostBack("", "", ("Button1", "Vis hele listen"));
+
+                Assert.Contains("Total: 0<br/><br/>", page);
+                Assert.DoesNotContain("<h5>", page);
+                Assert.Equal("", Browser.Label(page, "lbl_Test1"));
+            }
+            finally
+            {
+                data.Write();
+            }
         }
 
         [Fact]
@@ -114,6 +129,11 @@ namespace VelbeLio.Tests
             Assert.Equal(10, Browser.CountEvents(page));
             Assert.DoesNotContain("Gammel begivenhed", page);
             Assert.DoesNotContain("Senere 10", page);
+
+            // Events of other departments take no place among the ten.
+            page = await new Browser().Get("Default.aspx?afd=Administration");
+            Assert.Equal(10, Browser.CountEvents(page));
+            Assert.Contains("Senere 9", page);
         }
 
         [Fact]
@@ -130,6 +150,9 @@ namespace VelbeLio.Tests
             page = await new Browser().Get("Default.aspx?afd=");
             Assert.True(Browser.IsMarked(page, data.Market));
             Assert.Contains("Fritidslob", page);
+
+            page = await new Browser().Get("Default.aspx?afd=R%26D");
+            Assert.Contains("<span id=\"myCalender_lbl_debug\">R&amp;D</span>", page);
         }
 
         [Fact]

@@ -65,20 +65,12 @@ namespace VelbeLio
 
         internal string getDay()
         {
-            string day = "";
-
-            day = startDateTime.Substring(8, 2);
-
-            return day;
+            return startDateTime.Substring(8, 2);
         }
 
         internal string getMonth()
         {
-            string month = "";
-
-            month = startDateTime.Substring(5, 2);
-
-            return month;
+            return startDateTime.Substring(5, 2);
         }
         internal string getMonthAsString()
         {
@@ -98,53 +90,33 @@ namespace VelbeLio
             int minutesAsInt = Int32.Parse(minutes);
             int secondsAsInt = Int32.Parse(seconds);
 
-            DateTime today = new DateTime(yearAsInt, monthAsInt, dayAsInt, hourAsInt, minutesAsInt, secondsAsInt);
-            return today.ToString("MMM");
+            DateTime startDate = new DateTime(yearAsInt, monthAsInt, dayAsInt, hourAsInt, minutesAsInt, secondsAsInt);
+            return startDate.ToString("MMM");
         }
 
         internal string getHour()
         {
-            string hour = "";
-
-            hour = startDateTime.Substring(11, 2);
-
-            return hour;
+            return startDateTime.Substring(11, 2);
         }
 
         internal string getMinute()
         {
-            string minute = "";
-
-            minute = startDateTime.Substring(14, 2);
-
-            return minute;
+            return startDateTime.Substring(14, 2);
         }
 
         internal int getDayAsInt()
         {
-            int day = 0;
-
-            day = Int32.Parse(startDateTime.Substring(8, 2));
-
-            return day;
+            return Int32.Parse(startDateTime.Substring(8, 2));
         }
 
         internal int getMonthAsInt()
         {
-            int month = 0;
-
-            month = Int32.Parse(startDateTime.Substring(5, 2));
-
-            return month;
+            return Int32.Parse(startDateTime.Substring(5, 2));
         }
 
         internal int getYearAsInt()
         {
-            int year = 0;
-
-            year = Int32.Parse(startDateTime.Substring(0, 4));
-
-            return year;
+            return Int32.Parse(startDateTime.Substring(0, 4));
         }
 
     }

@@ -24,7 +24,7 @@ namespace VelbeLio
         protected void Button1_Click(object sender, EventArgs e)
         {
 
-            string d = "";
+            string lastStartDateTime = "";
 
             try
             {
@@ -65,7 +65,7 @@ namespace VelbeLio
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_EventDate"] != null)
                                 {
-                                    d = result.ChildNodes[i].Attributes["ows_EventDate"].Value;
+                                    lastStartDateTime = result.ChildNodes[i].Attributes["ows_EventDate"].Value;
                                     output.Append("Start: " + HttpUtility.HtmlEncode(result.ChildNodes[i].Attributes["ows_EventDate"].Value) + "<br/>");
                                 }
                                 if (result.ChildNodes[i].Attributes["ows_EndDate"] != null)
@@ -99,17 +99,17 @@ namespace VelbeLio
                     }
                 }
 
-                lbl_Test1.Text = d;
-                if (!String.IsNullOrEmpty(d))
+                lbl_Test1.Text = lastStartDateTime;
+                if (!String.IsNullOrEmpty(lastStartDateTime))
                 {
-                    string year = d.Substring(0, 4);
-                    string month = d.Substring(5, 2);
-                    string day = d.Substring(8, 2);
-                    string time = d.Substring(11, 2);
-                    string minutes = d.Substring(14, 2);
-                    string seconds = d.Substring(17, 2);
+                    string year = lastStartDateTime.Substring(0, 4);
+                    string month = lastStartDateTime.Substring(5, 2);
+                    string day = lastStartDateTime.Substring(8, 2);
+                    string hour = lastStartDateTime.Substring(11, 2);
+                    string minutes = lastStartDateTime.Substring(14, 2);
+                    string seconds = lastStartDateTime.Substring(17, 2);
 
-                    lbl_Test1.Text = year + "." + month + "." + day + " " + time + "," + minutes + "," + seconds;
+                    lbl_Test1.Text = year + "." + month + "." + day + " " + hour + "," + minutes + "," + seconds;
                 }
 
                 ResultPanel.Controls.Add(new LiteralControl(output.ToString()));
